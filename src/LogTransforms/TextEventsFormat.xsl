@@ -4,10 +4,10 @@
   <xsl:output method="text" encoding="utf-8"/>
 
   <xsl:template match="error | warning | info">
-    <xsl:value-of select="concat(timestamp, ' ', local-name(), ': ', message, '&#13;&#10;')"/>
+    <xsl:value-of select="concat(timestamp, ' ', local-name(), ': ', message, '&#10;')"/>
   </xsl:template>
 
   <xsl:template match="root">
-    <xsl:value-of select="concat(file/timestamp, ' file: ', file/name, ' (', @path, ')&#13;&#10;')"/>
+    <xsl:value-of select="concat(file/timestamp, ' file: ', file/name, ' (', @path, ')&#10;')"/>
   </xsl:template>
 </xsl:stylesheet>

@@ -12,21 +12,21 @@
   <xsl:param name="addressText"/>
 
   <xsl:template match="/">
-    <xsl:value-of select="concat('Job log report: ', $date, '&#13;&#10;')"/>
+    <xsl:value-of select="concat('Job log report: ', $date, '&#10;')"/>
     <xsl:text>Errors: </xsl:text>
     <xsl:choose>
       <xsl:when test="$showExceptions = '1'"><xsl:value-of select="count(//error[@type])"/></xsl:when>
       <xsl:otherwise><xsl:value-of select="count(//error[@type != 'exception'])"/></xsl:otherwise>
     </xsl:choose>
-    <xsl:value-of select="concat(', Warnings: ', count(//warning), ', Messages: ', count(//info), '&#13;&#10;')"/>
+    <xsl:value-of select="concat(', Warnings: ', count(//warning), ', Messages: ', count(//info), '&#10;')"/>
     <xsl:text>Shows:</xsl:text>
     <xsl:if test="$showErrors = '1'"> errors</xsl:if>
     <xsl:if test="$showExceptions = '1'"> exceptions</xsl:if>
     <xsl:if test="$showWarnings = '1'"> warnings</xsl:if>
     <xsl:if test="$showMessages = '1'"> messages</xsl:if>
     <xsl:if test="$showFiles = '1'"> files</xsl:if>
-    <xsl:text>&#13;&#10;</xsl:text>
-    <xsl:if test="$filesPath != ''"><xsl:value-of select="concat('Files log: ', $filesPath, '&#13;&#10;')"/></xsl:if>
-    <xsl:value-of select="concat($addressText, '&#13;&#10;&#13;&#10;')"/>
+    <xsl:text>&#10;</xsl:text>
+    <xsl:if test="$filesPath != ''"><xsl:value-of select="concat('Files log: ', $filesPath, '&#10;')"/></xsl:if>
+    <xsl:value-of select="concat($addressText, '&#10;&#10;')"/>
   </xsl:template>
 </xsl:stylesheet>

@@ -35,9 +35,12 @@ namespace LogTransforms {
         }
 
         /// <summary>
-        /// A missing input file throws FileNotFoundException naming that file.
+        /// A missing input file, or one in a missing folder, throws FileNotFoundException naming
+        /// that file.
         /// </summary>
         public void Transform(string xmlFilename, Dictionary<string, string> arguments, Stream output) {
+            if (!File.Exists(xmlFilename))
+                throw new FileNotFoundException(string.Format("Could not find file '{0}'.", xmlFilename), xmlFilename);
             using (var input = XmlReader.Create(File.OpenRead(xmlFilename), new XmlReaderSettings { CloseInput = true }))
                 Transform(input, arguments, output);
         }
