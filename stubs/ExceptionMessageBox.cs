@@ -6,8 +6,7 @@ using System.Windows;
 
 namespace Microsoft.SqlServer.MessageBox {
     public enum ExceptionMessageBoxSymbol {
-        None,
-        Error
+        Error = 1
     }
 
     public class ExceptionMessageBox {
