@@ -5,11 +5,11 @@ using System.Xml.Serialization;
 
 namespace LogTransforms {
     /// <summary>
-    /// The report's branding, read from OemResources.xml in the LogTransforms folder next to the exe.
+    /// The report's branding, read from OemResources.xml next to the exe.
     /// </summary>
     public sealed class OemResources {
         private OemResources() {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LogTransforms", "OemResources.xml");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OemResources.xml");
             using (var stream = File.OpenRead(file))
                 Resources = (OemResourceSet)new XmlSerializer(typeof(OemResourceSet)).Deserialize(stream);
         }

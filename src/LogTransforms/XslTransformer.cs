@@ -7,10 +7,10 @@ using System.Xml.Xsl;
 
 namespace LogTransforms {
     /// <summary>
-    /// One compiled stylesheet. The stylesheets ship in the LogTransforms folder next to the exe.
+    /// One compiled stylesheet. The stylesheets ship next to the exe.
     /// </summary>
     public class XslTransformer {
-        private static readonly string XslFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LogTransforms");
+        private static readonly string XslFolder = AppDomain.CurrentDomain.BaseDirectory;
 
         private readonly XslCompiledTransform transform = new XslCompiledTransform();
 
