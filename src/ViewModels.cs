@@ -255,6 +255,8 @@ namespace LogViewer {
                     return;
                 }
 
+                // Deletes the summary page of a log opened before.
+                SummaryReader?.Dispose();
                 SummaryReader = new XmlSummaryReader(logFilePath, logJobId, XslTransformer.HtmlSummaryOnlyFormatFile);
                 FilesReader = new XmlFilesReader(logFilePath, logJobId);
 
@@ -375,7 +377,8 @@ namespace LogViewer {
             logJobId = jobId;
             logFilePath = path;
 
-            View.Title = jobId;
+            if (View != null)
+                View.Title = jobId;
 
             // Re-initialises the view model for the chosen log. This clears and rebuilds Events.
             Initialize();
@@ -610,6 +613,8 @@ namespace LogViewer {
                         sw.WriteLine(pageEnd);
                 }
             } catch (Exception exc) {
+                // A failure before the using block leaves the stream open; it is closed here.
+                (e.Argument as SaveOptions)?.FileOutputStream?.Dispose();
                 e.Result = exc;
             }
         }

@@ -17,7 +17,7 @@ namespace LogViewer
         /// </summary>
         public static string RemoveInvalidXmlChars(string xml)
         {
-            string invalidCharsPattern = @"[^\x09\x0A\x0D\x20-\uD7FF\uE000-\uFFFD\u10000-u10FFFF]";
+            string invalidCharsPattern = @"[^\x09\x0A\x0D\x20-\uD7FF\uE000-\uFFFD\uD800-\uDFFF]|[\uD800-\uDBFF](?![\uDC00-\uDFFF])|(?<![\uD800-\uDBFF])[\uDC00-\uDFFF]";
             return Regex.Replace(xml, invalidCharsPattern, string.Empty);
         }
 

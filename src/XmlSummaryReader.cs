@@ -39,6 +39,8 @@ namespace LogViewer
             Errors = new List<XElement>();
             Info = new List<XElement>();
             Warnings = new List<XElement>();
+            // Deletes the page of an earlier call.
+            Dispose();
 
             // A GUID in the name keeps readers running at the same time from writing to the same
             // temporary page.

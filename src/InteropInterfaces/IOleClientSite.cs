@@ -21,17 +21,13 @@ namespace LogViewer.InteropInterfaces
         [return: MarshalAs(UnmanagedType.I4)]
         int SaveObject();
 
+        /// <summary>
+        /// assign and whichMoniker are passed as raw uint values and are not mapped to an enum
+        /// here.
+        /// </summary>
         [PreserveSig]
         [return: MarshalAs(UnmanagedType.I4)]
-        int ShowObject();
-
-        [PreserveSig]
-        [return: MarshalAs(UnmanagedType.I4)]
-        int RequestNewObjectLayout();
-
-        [PreserveSig]
-        [return: MarshalAs(UnmanagedType.I4)]
-        int OnShowWindow([In] int show);
+        int GetMoniker([In] uint assign, [In] uint whichMoniker, out ComTypes.IMoniker moniker);
 
         /// <summary>
         /// container is an out parameter, so an implementation must assign it on every return path.
@@ -40,12 +36,16 @@ namespace LogViewer.InteropInterfaces
         [return: MarshalAs(UnmanagedType.I4)]
         int GetContainer(out IOleContainer container);
 
-        /// <summary>
-        /// assign and whichMoniker are passed as raw uint values and are not mapped to an enum
-        /// here.
-        /// </summary>
         [PreserveSig]
         [return: MarshalAs(UnmanagedType.I4)]
-        int GetMoniker([In] uint assign, [In] uint whichMoniker, out ComTypes.IMoniker moniker);
+        int ShowObject();
+
+        [PreserveSig]
+        [return: MarshalAs(UnmanagedType.I4)]
+        int OnShowWindow([In] int show);
+
+        [PreserveSig]
+        [return: MarshalAs(UnmanagedType.I4)]
+        int RequestNewObjectLayout();
     }
 }
