@@ -452,9 +452,9 @@ namespace LogViewer {
 
             var sidWebBrowserApp = NSWebBrowser.SIDSWebBrowserApp;
             var idWebBrowser = typeof(SHDocVw.IWebBrowser2).GUID;
-            var focusableSender = sender as WebBrowser;
-            if (focusableSender == null) return;
-            var serviceProvider = focusableSender.Document as InteropInterfaces.IServiceProvider;
+            var browser = sender as WebBrowser;
+            if (browser == null) return;
+            var serviceProvider = browser.Document as InteropInterfaces.IServiceProvider;
             if (serviceProvider == null) return;
 
             // The hosted document is queried for its IWebBrowser2 to reach ExecWB, which issues
@@ -463,9 +463,7 @@ namespace LogViewer {
 
             object optional = System.Type.Missing;
             object pStatus = System.Type.Missing;
-            const int command = (int)SHDocVw.OLECMDID.OLECMDID_PRINTPREVIEW;
-            const int execopt = (int)SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DONTPROMPTUSER;
-            webBrowser2.ExecWB((SHDocVw.OLECMDID)command, (SHDocVw.OLECMDEXECOPT)execopt, ref optional, ref pStatus);
+            webBrowser2.ExecWB(SHDocVw.OLECMDID.OLECMDID_PRINTPREVIEW, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DONTPROMPTUSER, ref optional, ref pStatus);
         }
 
         private void PrintWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
