@@ -105,7 +105,7 @@ namespace LogViewer.InteropInterfaces
         [PreserveSig]
         [return: MarshalAs(UnmanagedType.I4)]
         int GetDropTarget(
-            [In][MarshalAs(UnmanagedType.Interface)]IDropTarget currentDopTarget,
+            [In][MarshalAs(UnmanagedType.Interface)]IDropTarget currentDropTarget,
             [Out][MarshalAs(UnmanagedType.Interface)]out IDropTarget alternativeDropTarget);
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace LogViewer.InteropInterfaces
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object QueryService(
             [In] ref Guid guidService,
-            [In] ref Guid recievedId);
+            [In] ref Guid interfaceId);
     }
 
     // https://msdn.microsoft.com/library/ms537354(v=vs.85).aspx
@@ -29,7 +29,7 @@ namespace LogViewer.InteropInterfaces
         [return: MarshalAs(UnmanagedType.I4)]
         int QueryService(
             [In] ref Guid guidService,
-            [In] ref Guid recievedId,
+            [In] ref Guid interfaceId,
             out IntPtr obj);
     }
 }
