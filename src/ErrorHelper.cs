@@ -13,7 +13,7 @@ namespace LogViewer {
         }
 
         public static void PrintInvalidArg(string inArg, string additionalText) {
-            MessageBox.Show("Invalid Argument " + inArg + "\n\n" + Environment.CommandLine + "\n\n" + additionalText);
+            MessageBox.Show(InvalidContent + " " + inArg + "\n\n" + Environment.CommandLine + "\n\n" + additionalText);
         }
 
         /// <summary>
